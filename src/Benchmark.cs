@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace Benchmark
+{
+    /// <summary>
+    /// Called with the project whose status changed.
+    /// </summary>
+    public delegate void ProjectStatusUpdateDelegate(BenchmarkProject proj);
+}
