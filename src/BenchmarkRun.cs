@@ -57,10 +57,10 @@ namespace Benchmark
             m_d3d10RenderQualityConfig = new RenderConfig(RenderHelper.D3D10NameId);
             m_currentRenderQualityConfig = m_d3d9RenderQualityConfig;
 
-            // NONE is the last enum value, and here it serves as the number of performance
+            // MAX is the last enum value, and here it serves as the number of performance
             // settings.
-            m_performanceConfig = new RenderConfigHelper.Quality[(int)PerformanceSetting.Setting.NONE];
-            for (int index = 0; index < (int)PerformanceSetting.Setting.NONE; index++)
+            m_performanceConfig = new RenderConfigHelper.Quality[(int)PerformanceSetting.Setting.MAX];
+            for (int index = 0; index < (int)PerformanceSetting.Setting.MAX; index++)
             {
                 // Every performance setting starts at the static default. The gamer profile,
                 // loaded at the end of the constructor, can then override it.
@@ -105,8 +105,8 @@ namespace Benchmark
                 m_currentRenderQualityConfig = m_d3d9RenderQualityConfig;
             }
 
-            m_performanceConfig = new RenderConfigHelper.Quality[(int)PerformanceSetting.Setting.NONE];
-            for (int index = 0; index < (int)PerformanceSetting.Setting.NONE; index++)
+            m_performanceConfig = new RenderConfigHelper.Quality[(int)PerformanceSetting.Setting.MAX];
+            for (int index = 0; index < (int)PerformanceSetting.Setting.MAX; index++)
             {
                 m_performanceConfig[index] = copy.m_performanceConfig[index];
             }
@@ -437,7 +437,7 @@ namespace Benchmark
             XmlElement performanceSettingsNode = document.CreateElement(@"PerformanceSettings");
             rootNode.AppendChild(performanceSettingsNode);
 
-            for (int index = 0; index < (int)PerformanceSetting.Setting.NONE; index++)
+            for (int index = 0; index < (int)PerformanceSetting.Setting.MAX; index++)
             {
                 performanceSettingsNode.SetAttribute(PerformanceSetting.ms_settingName[index], RenderConfigHelper.Instance.InternalQualityNames[(int)m_performanceConfig[index]]);
             }
@@ -827,7 +827,7 @@ namespace Benchmark
             }
             cmdLine += m_currentRenderQualityConfig.BuildCommandLine();
             // performance settings
-            for (int index = 0; index < (int)PerformanceSetting.Setting.NONE; index++)
+            for (int index = 0; index < (int)PerformanceSetting.Setting.MAX; index++)
             {
                 // Each performance setting adds a name and a quality value, in enum order.
                 cmdLine += PerformanceSetting.ms_settingGamerProfileName[index] + " ";
@@ -964,12 +964,12 @@ namespace Benchmark
             // D3D10, not both.
             generalString += @", Overall Quality(" + RenderConfigHelper.Instance.QualityNames[(int)(m_currentRenderQualityConfig.ConfigQuality)] + ")";
             // render
-            for(int index = 0; index < (int)RenderConfigHelper.Setting.NONE; index++)
+            for(int index = 0; index < (int)RenderConfigHelper.Setting.MAX; index++)
             {
                 generalString += @", " + RenderConfigHelper.Instance.SettingNames[index] + "(" + RenderConfigHelper.Instance.QualityNames[(int)m_currentRenderQualityConfig.GetSettingQuality((RenderConfigHelper.Setting)index)] + ")";
             }
             // performance
-            for(int index = 0; index < (int)PerformanceSetting.Setting.NONE; index++)
+            for(int index = 0; index < (int)PerformanceSetting.Setting.MAX; index++)
             {
                 generalString += @", " + PerformanceSetting.ms_settingName[index] + "(" + RenderConfigHelper.Instance.QualityNames[(int)m_performanceConfig[index]] + ")";
             }
@@ -1217,7 +1217,7 @@ namespace Benchmark
                     D3D10 = false;
             }
 
-            for (int index = 0; index < (int)PerformanceSetting.Setting.NONE; index++)
+            for (int index = 0; index < (int)PerformanceSetting.Setting.MAX; index++)
             {
                 XmlElement node = (XmlElement)document.SelectSingleNode(PerformanceSetting.ms_gamerProfileNode[index]);
 
