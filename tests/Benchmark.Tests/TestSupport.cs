@@ -29,9 +29,21 @@ namespace Benchmark.Tests
             get { return m_form; }
         }
 
+        /// <summary>
+        /// Brings the control's tab to the front, as a user does before using it.
+        /// </summary>
         public T Control<T>(string name) where T : Control
         {
-            return (T)m_form.Controls.Find(name, true)[0];
+            Control control = m_form.Controls.Find(name, true)[0];
+            for (Control parent = control.Parent; parent != null; parent = parent.Parent)
+            {
+                TabPage page = parent as TabPage;
+                if (page != null)
+                {
+                    ((TabControl)page.Parent).SelectedTab = page;
+                }
+            }
+            return (T)control;
         }
 
         public ToolStripItem Item(string name)
@@ -39,9 +51,10 @@ namespace Benchmark.Tests
             foreach (Control control in m_form.Controls)
             {
                 ToolStrip toolStrip = control as ToolStrip;
-                if (toolStrip != null && toolStrip.Items.Find(name, true).Length > 0)
+                ToolStripItem item = (toolStrip != null) ? FindItem(toolStrip.Items, name) : null;
+                if (item != null)
                 {
-                    return toolStrip.Items.Find(name, true)[0];
+                    return item;
                 }
             }
             throw new ArgumentException(name);
@@ -68,7 +81,16 @@ namespace Benchmark.Tests
                         {
                             seen += (control is Label) ? control.Text + "|" : string.Empty;
                         }
-                        dialog.DialogResult = answers[Math.Min(answerIndex++, answers.Length - 1)];
+                        DialogResult answer = answers[Math.Min(answerIndex++, answers.Length - 1)];
+                        // A file dialog takes its file name when its own button accepts it.
+                        if (answer == DialogResult.OK && dialog.AcceptButton != null)
+                        {
+                            dialog.AcceptButton.PerformClick();
+                        }
+                        else
+                        {
+                            dialog.DialogResult = answer;
+                        }
                         break;
                     }
                 }
@@ -83,6 +105,20 @@ namespace Benchmark.Tests
                 timer.Dispose();
             }
             return seen;
+        }
+
+        private static ToolStripItem FindItem(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripDropDownItem dropDownItem = item as ToolStripDropDownItem;
+                ToolStripItem found = (item.Name == name) ? item : (dropDownItem != null) ? FindItem(dropDownItem.DropDownItems, name) : null;
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
 
         public void Dispose()
@@ -101,14 +137,38 @@ namespace Benchmark.Tests
             get { return Path.Combine(BenchmarkProject.GetDefaultPersonalLocation(), "GamerProfile.xml"); }
         }
 
+        /// <summary>
+        /// The folder of the last launch's report.
+        /// </summary>
+        public static string LatestResultFolder()
+        {
+            string[] folders = Directory.GetDirectories(BenchmarkProject.GetDefaultBenchmarkResultLocation());
+            Array.Sort(folders);
+            return folders[folders.Length - 1];
+        }
+
+        public static readonly string[] ms_playbackExtensions = { ".bsav", ".npl", ".ppl" };
+
         public static string WritePlayback(string name)
         {
             string basePath = Path.Combine(BenchmarkProject.GetDefaultPlaybackLocation(), name);
-            foreach (string extension in new string[] { ".bsav", ".npl", ".ppl" })
+            foreach (string extension in ms_playbackExtensions)
             {
                 File.WriteAllText(basePath + extension, string.Empty);
             }
             return basePath;
+        }
+
+        public static void DeletePlaybacks(params string[] basePaths)
+        {
+            foreach (string basePath in basePaths)
+            {
+                foreach (string extension in ms_playbackExtensions)
+                {
+                    File.Delete(basePath + extension);
+                }
+            }
+            BenchmarkDemoHelper.RefreshDemos();
         }
     }
 }
