@@ -221,9 +221,10 @@ namespace Benchmark.Tests
                 cancelTimer.Dispose();
 
                 Assert.Equal("Running Benchmark (First)", runningStatus);
-                string[] reportFiles = Directory.GetFiles(GameFiles.LatestResultFolder());
-                Assert.DoesNotContain(Path.Combine(GameFiles.LatestResultFolder(), "First-Loop3.csv"), reportFiles);
-                Assert.DoesNotContain(Path.Combine(GameFiles.LatestResultFolder(), "Second-Loop1.csv"), reportFiles);
+                string folder = GameFiles.LatestResultFolder();
+                Assert.False(File.Exists(Path.Combine(folder, "First-Loop3.csv")));
+                Assert.False(File.Exists(Path.Combine(folder, "Second-Loop1.csv")));
+                Directory.Delete(folder, true);
                 Assert.Equal("Ready", window.Item("mainToolStripStatusLabel").Text);
                 Assert.True(window.Control<Button>("launchBenchmarkButton").Enabled);
                 Assert.False(cancel.Enabled);

@@ -90,6 +90,7 @@ namespace Benchmark.Tests
 
             Assert.Equal(new string[] { "Fixed" }, LegendRows(Path.Combine(folder, "Comparison-Frame.svg")));
             Assert.Equal(new string[] { "Timed" }, LegendRows(Path.Combine(folder, "Comparison-Time.svg")));
+            Directory.Delete(folder, true);
         }
 
         [Fact]
