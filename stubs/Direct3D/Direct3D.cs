@@ -19,7 +19,6 @@ namespace Microsoft.DirectX.Direct3D
 
     public enum MultiSampleType
     {
-        None = 0,
         TwoSamples = 2,
         FourSamples = 4,
         EightSamples = 8,
