@@ -908,9 +908,8 @@ namespace Benchmark
             else
             {
                 XmlElement descriptionNode = (XmlElement)rootNode.SelectSingleNode(@"//*[@id=""benchmarkRunDescription""]");
-                // The description goes in as markup with newlines turned into <br/>. Text that is
-                // not well-formed XML makes InnerXml throw.
-                descriptionNode.InnerXml = m_description.Replace("\n", @"<br/>");
+                // The description goes in as escaped text with newlines turned into <br/>.
+                descriptionNode.InnerXml = System.Security.SecurityElement.Escape(m_description).Replace("\n", @"<br/>");
             }
 
             XmlElement additionalCommandLineGroupNode = (XmlElement)rootNode.SelectSingleNode(@"//*[@id=""benchmarkRunAdditionalCommandLineGroup""]");
@@ -921,8 +920,7 @@ namespace Benchmark
             else
             {
                 XmlElement additionalCommandLineNode = (XmlElement)rootNode.SelectSingleNode(@"//*[@id=""benchmarkRunAdditionalCommandLine""]");
-                // The additional command line is also inserted as markup, not as plain text.
-                additionalCommandLineNode.InnerXml = @"<span style=""font-weight: bold; font-style: italic;"">Additional Command Line: </span>" + m_additionalCommandLine;
+                additionalCommandLineNode.InnerXml = @"<span style=""font-weight: bold; font-style: italic;"">Additional Command Line: </span>" + System.Security.SecurityElement.Escape(m_additionalCommandLine);
             }
 
             // build setting string
@@ -930,7 +928,7 @@ namespace Benchmark
             string generalString = string.Empty;
             // general
             generalString += @"<span style=""font-weight: bold; font-style: italic;"">Settings: </span>";
-            generalString += @"Demo(" + BenchmarkDemoHelper.BenchmarkDemos[m_benchmarkDemoIndex].NameAlias + ")";
+            generalString += @"Demo(" + System.Security.SecurityElement.Escape(BenchmarkDemoHelper.BenchmarkDemos[m_benchmarkDemoIndex].NameAlias) + ")";
             generalString += @", " + RenderHelper.SupportedRenderDisplayModes[m_renderDisplayModeIndex].ToString();
             // d3d version
             if (m_d3d10)

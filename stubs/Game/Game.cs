@@ -2,7 +2,8 @@
 // the game's folder under the user's documents, it reads the benchmark options from that file and,
 // for each of the -benchmarkloop loops, writes BenchmarkReport<loop>.csv (frame, fps, time) into
 // the Results folder beside the command file. Its frame rates follow the resolution, the
-// anti-aliasing and the quality settings and vary from frame to frame.
+// anti-aliasing and the quality settings and vary from frame to frame; the time is what the frames
+// took, with or without a fixed time step, which sets only the step of the game's simulation.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -32,7 +33,6 @@ namespace Game
             string resultLocation = Path.Combine(Path.GetDirectoryName(cmdFile), "Results");
 
             int loops = int.Parse(GetOption(options, "-benchmarkloop", "1"));
-            bool fixedFramerate = options.ContainsKey("-benchmarkfixedframerate");
             float pixels = float.Parse(GetOption(options, "-RenderProfile_ResolutionX", "1024")) * float.Parse(GetOption(options, "-RenderProfile_ResolutionY", "768"));
             float samples = float.Parse(GetOption(options, "-RenderProfile_MultiSampleMode", "0"));
             float baseFramerate = 120.0f * (1024.0f * 768.0f / pixels) / (1.0f + 0.1f * samples) / (0.5f + 0.25f * GetQualityLevel(options));
@@ -47,7 +47,7 @@ namespace Game
                 for (int frame = 1; frame <= ms_framesPerLoop; frame++)
                 {
                     double fps = baseFramerate * (1.0 + 0.3 * Math.Sin(frame / 25.0)) * (0.9 + 0.2 * random.NextDouble());
-                    time = fixedFramerate ? frame / 30.0 : time + 1.0 / fps;
+                    time += 1.0 / fps;
                     csv.AppendFormat(CultureInfo.InvariantCulture, "{0}, {1:0.000}, {2:0.000}\n", frame, fps, time);
                 }
                 File.WriteAllText(Path.Combine(resultLocation, "BenchmarkReport" + loop + ".csv"), csv.ToString());

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Benchmark.Tests
 {
+    [Collection("Started")]
     public class LaunchTests
     {
         [Fact]
@@ -18,9 +19,11 @@ namespace Benchmark.Tests
             fixedRun.Name = "Fixed";
             fixedRun.Loops = 3;
             fixedRun.FixedFramerate = true;
+            fixedRun.Description = "first run, low & custom\nsecond line";
             BenchmarkRun timedRun = new BenchmarkRun();
             timedRun.Name = "Timed";
             timedRun.Loops = 1;
+            timedRun.AdditionalCommandLine = "-extraoption a&b";
             project.BenchmarkRuns.Add(fixedRun);
             project.BenchmarkRuns.Add(timedRun);
             List<string> updates = new List<string>();
@@ -40,6 +43,11 @@ namespace Benchmark.Tests
             XmlDocument report = new XmlDocument();
             report.Load(Path.Combine(folder, "Report.html"));
             string text = report.DocumentElement.InnerText;
+            // What the user typed stays text; the description's newline becomes a line break.
+            XmlNode description = report.SelectSingleNode("//*[@id='benchmarkRunDescription']");
+            Assert.Equal("first run, low & custom", description.FirstChild.Value);
+            Assert.Equal("br", description.ChildNodes[1].LocalName);
+            Assert.Contains("Additional Command Line: -extraoption a&b", text);
 
             List<List<float[]>> fixedLoops = new List<List<float[]>>();
             foreach (string log in new string[] { "Fixed-Loop1", "Fixed-Loop2", "Fixed-Loop3", "Timed-Loop1" })
@@ -57,6 +65,7 @@ namespace Benchmark.Tests
                 Assert.Contains("Average Framerate: " + ((float)frames.Count / lastTime).ToString("0.00"), text);
                 Assert.Contains("Max. Framerate: " + max.ToString("0.00") + " (Frame:", text);
                 Assert.Contains("Min. Framerate: " + min.ToString("0.00") + " (Frame:", text);
+                Assert.InRange((float)frames.Count / lastTime, min, max);
                 if (log.StartsWith("Fixed"))
                 {
                     fixedLoops.Add(frames);
