@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Benchmark.Tests
 {
+    [Collection("Started")]
     public class BenchmarkProjectTests
     {
         [Fact]

@@ -3,6 +3,7 @@ using Xunit;
 
 namespace Benchmark.Tests
 {
+    [Collection("Started")]
     public class BenchmarkRunTests
     {
         [Fact]

@@ -130,6 +130,23 @@ namespace Benchmark.Tests
         private BenchmarkMainForm m_form;
     }
 
+    /// <summary>
+    /// Opens the main window once, as a start does, so that the game's folders and the built-in
+    /// recording are there for the tests that use the program's classes without the window.
+    /// </summary>
+    public sealed class FirstStart
+    {
+        public FirstStart()
+        {
+            new MainWindow().Dispose();
+        }
+    }
+
+    [CollectionDefinition("Started")]
+    public class StartedCollection : ICollectionFixture<FirstStart>
+    {
+    }
+
     static class GameFiles
     {
         public static string GamerProfilePath
