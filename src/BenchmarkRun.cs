@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
 using System.Globalization;
+using System.Security;
 
 namespace Benchmark
 {
@@ -909,7 +910,7 @@ namespace Benchmark
             {
                 XmlElement descriptionNode = (XmlElement)rootNode.SelectSingleNode(@"//*[@id=""benchmarkRunDescription""]");
                 // The description goes in as escaped text with newlines turned into <br/>.
-                descriptionNode.InnerXml = System.Security.SecurityElement.Escape(m_description).Replace("\n", @"<br/>");
+                descriptionNode.InnerXml = SecurityElement.Escape(m_description).Replace("\n", @"<br/>");
             }
 
             XmlElement additionalCommandLineGroupNode = (XmlElement)rootNode.SelectSingleNode(@"//*[@id=""benchmarkRunAdditionalCommandLineGroup""]");
@@ -920,7 +921,7 @@ namespace Benchmark
             else
             {
                 XmlElement additionalCommandLineNode = (XmlElement)rootNode.SelectSingleNode(@"//*[@id=""benchmarkRunAdditionalCommandLine""]");
-                additionalCommandLineNode.InnerXml = @"<span style=""font-weight: bold; font-style: italic;"">Additional Command Line: </span>" + System.Security.SecurityElement.Escape(m_additionalCommandLine);
+                additionalCommandLineNode.InnerXml = @"<span style=""font-weight: bold; font-style: italic;"">Additional Command Line: </span>" + SecurityElement.Escape(m_additionalCommandLine);
             }
 
             // build setting string
@@ -928,7 +929,7 @@ namespace Benchmark
             string generalString = string.Empty;
             // general
             generalString += @"<span style=""font-weight: bold; font-style: italic;"">Settings: </span>";
-            generalString += @"Demo(" + System.Security.SecurityElement.Escape(BenchmarkDemoHelper.BenchmarkDemos[m_benchmarkDemoIndex].NameAlias) + ")";
+            generalString += @"Demo(" + SecurityElement.Escape(BenchmarkDemoHelper.BenchmarkDemos[m_benchmarkDemoIndex].NameAlias) + ")";
             generalString += @", " + RenderHelper.SupportedRenderDisplayModes[m_renderDisplayModeIndex].ToString();
             // d3d version
             if (m_d3d10)
