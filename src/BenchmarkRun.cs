@@ -230,8 +230,9 @@ namespace Benchmark
 
         public void CancelRun()
         {
-            // This flag is static, so it is shared by all instances. DoProcess resets it to false
-            // when it acts on a cancel, so the next run starts clean.
+            // This flag is static, so it is shared by all instances. A cancel during the game's wait
+            // leaves it set, so the project's launch starts no further run; DoProcess resets it
+            // when it stops the game before the wait, and the main form once no run is active.
             mustQuit = true;
 
             // cancel process
@@ -298,8 +299,9 @@ namespace Benchmark
                 Thread.Sleep(500);
             }
 
-            // The process has ended by now. Clearing the field keeps CancelRun and the finalizer
-            // from acting on a finished process.
+            // The process has ended by now. Its handles are released, and clearing the field keeps
+            // CancelRun and the finalizer from acting on a finished process.
+            m_gameProcess.Dispose();
             m_gameProcess = null;
 
             m_validLoops = 0;
@@ -507,14 +509,15 @@ namespace Benchmark
  
             // Performance settings
             XmlElement performanceSettingsNode = (XmlElement)rootNode.SelectSingleNode(@"PerformanceSettings");
-            // Attributes whose names match no setting are skipped. Settings missing from the file
-            // keep their current values.
+            // Attributes whose names match no setting or whose values match no quality are skipped.
+            // Settings missing from the file keep their current values.
             foreach (XmlAttribute attribute in performanceSettingsNode.Attributes)
             {
                 int settingIndex = Array.IndexOf(PerformanceSetting.ms_settingName, attribute.Name);
-                if (settingIndex != -1)
+                int qualityIndex = Array.IndexOf(RenderConfigHelper.Instance.InternalQualityNames, attribute.Value);
+                if (settingIndex != -1 && qualityIndex != -1)
                 {
-                    m_performanceConfig[settingIndex] = (RenderConfigHelper.Quality)Array.IndexOf(RenderConfigHelper.Instance.InternalQualityNames, attribute.Value);
+                    m_performanceConfig[settingIndex] = (RenderConfigHelper.Quality)qualityIndex;
                 }
             }
 
@@ -707,41 +710,41 @@ namespace Benchmark
         private List<BenchmarkCSVEntry> ReadCSV(string fileName)
         {
             // Open filename
-            StreamReader input = File.OpenText(fileName);
-            char[] delimiterChars = { ' ', ',' };
-            List<BenchmarkCSVEntry> csvEntryList = new List<BenchmarkCSVEntry>();
-
-            // Read header - ignore it
-            input.ReadLine();
-
-            // Read entries per line
-            string line = input.ReadLine();
-            while (string.IsNullOrEmpty(line) == false)
+            using (StreamReader input = File.OpenText(fileName))
             {
-                // then split every line
-                string[] words = line.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
+                char[] delimiterChars = { ' ', ',' };
+                List<BenchmarkCSVEntry> csvEntryList = new List<BenchmarkCSVEntry>();
 
-                // create table entry
-                BenchmarkCSVEntry entry;
-				// A fixed "." decimal separator makes the fps and time values parse the same under
-				// any user culture. The frame number is parsed with the current culture.
-				NumberFormatInfo numformat = new NumberFormatInfo();
-				numformat.NumberDecimalSeparator = ".";
-                entry.m_frame = Int32.Parse(words[0]);
-                entry.m_fps = Single.Parse(words[1], numformat);
-                entry.m_timeInSeconds = Single.Parse(words[2], numformat);
+                // Read header - ignore it
+                input.ReadLine();
 
-                // add to table
-                csvEntryList.Add(entry);
+                // Read entries per line
+                string line = input.ReadLine();
+                while (string.IsNullOrEmpty(line) == false)
+                {
+                    // then split every line
+                    string[] words = line.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
 
-                // next line
-                line = input.ReadLine(); // Read next line
+                    // create table entry
+                    BenchmarkCSVEntry entry;
+					// A fixed "." decimal separator makes the fps and time values parse the same under
+					// any user culture. The frame number is parsed with the current culture.
+					NumberFormatInfo numformat = new NumberFormatInfo();
+					numformat.NumberDecimalSeparator = ".";
+                    entry.m_frame = Int32.Parse(words[0]);
+                    entry.m_fps = Single.Parse(words[1], numformat);
+                    entry.m_timeInSeconds = Single.Parse(words[2], numformat);
+
+                    // add to table
+                    csvEntryList.Add(entry);
+
+                    // next line
+                    line = input.ReadLine(); // Read next line
+                }
+
+                // return the resulting list
+                return csvEntryList;
             }
-
-            input.Close();
-
-            // return the resulting list
-            return csvEntryList;
         }
 
         /// <summary>

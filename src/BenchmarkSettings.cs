@@ -256,6 +256,7 @@ namespace Benchmark
                         byte[] bytes = new byte[ressourceStream.Length];
                         // A single Read call is assumed to fill the whole buffer.
                         ressourceStream.Read (bytes, 0, bytes.Length);
+                        ressourceStream.Close ();
                         FileStream outFile = new FileStream (localPlaybackFilePath, FileMode.Create);
                         outFile.Write (bytes, 0, bytes.Length);
                         outFile.Close ();
