@@ -129,19 +129,19 @@ namespace Benchmark
             UpdatePlatformRenderQualityConfig(RenderHelper.D3D9NameId);
 
             // PERFORMANCE
-            List<string> PerforamceQualityName = new List<string>();
+            List<string> performanceQualityNames = new List<string>();
             // Only QualityNames entries 1 to 4 are offered for the performance options. Selections
             // map back through Array.IndexOf on the full QualityNames array, so the stored value
             // is the name's full-array position, not its place in this four-item list.
             for (int i = 1; i <= 4; i++)
             {
-                PerforamceQualityName.Add(RenderConfigHelper.Instance.QualityNames[i]);
+                performanceQualityNames.Add(RenderConfigHelper.Instance.QualityNames[i]);
             }
             // Each combo gets its own array. Combos bound to one shared list would share a
             // CurrencyManager and change selection together.
-            fireComboBox.DataSource = PerforamceQualityName.ToArray().Clone();
-            physicComboBox.DataSource = PerforamceQualityName.ToArray().Clone();
-            RealTreesComboBox.DataSource = PerforamceQualityName.ToArray().Clone();
+            fireComboBox.DataSource = performanceQualityNames.ToArray().Clone();
+            physicComboBox.DataSource = performanceQualityNames.ToArray().Clone();
+            RealTreesComboBox.DataSource = performanceQualityNames.ToArray().Clone();
 
             CreateNewProject();
             UpdateForm();

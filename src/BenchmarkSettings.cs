@@ -199,11 +199,11 @@ namespace Benchmark
 
             doc.Load (assembly.GetManifestResourceStream("Benchmark.benchmarkdemos.xml"));
 
-            System.Xml.XmlNodeList benchmarkPathIDemossNodeList = doc.SelectNodes ("//BenchmarkPathDemo");
+            System.Xml.XmlNodeList benchmarkPathDemosNodeList = doc.SelectNodes ("//BenchmarkPathDemo");
 
-            for (int i = 0; i < benchmarkPathIDemossNodeList.Count; i++)
+            for (int i = 0; i < benchmarkPathDemosNodeList.Count; i++)
             {
-                System.Xml.XmlElement benchmarkPathDemoNode = (XmlElement)benchmarkPathIDemossNodeList[i];
+                System.Xml.XmlElement benchmarkPathDemoNode = (XmlElement)benchmarkPathDemosNodeList[i];
                 BenchmarkPathDemo benchmarkPathDemo = new BenchmarkPathDemo();
 
                 benchmarkPathDemo.LoadFromXml(benchmarkPathDemoNode);

@@ -119,11 +119,11 @@ public class RenderConfig
 	
 		foreach (XmlAttribute attribute in xmlConfig.Attributes)
 		{
-			int configSettingQuality = Array.IndexOf(RenderConfigHelper.Instance.GamerProfileSettingNames, attribute.Name);
-			if(configSettingQuality != -1)
+			int settingIndex = Array.IndexOf(RenderConfigHelper.Instance.GamerProfileSettingNames, attribute.Name);
+			if(settingIndex != -1)
 			{
 				int settingQuality = Array.IndexOf(RenderConfigHelper.Instance.InternalQualityNames, attribute.Value);
-				if(configSettingQuality == (int)RenderConfigHelper.Setting.SHADOW)
+				if(settingIndex == (int)RenderConfigHelper.Setting.SHADOW)
 				{
 					// check the quality is supported
 					List<RenderConfigHelper.Quality> supportedQualityModes = RenderConfigHelper.Instance.GetSettingQualityModes(RenderConfigHelper.Setting.SHADOW, m_platformId);
@@ -138,7 +138,7 @@ public class RenderConfig
 					}
 				}
 				
-				m_settingQuality[configSettingQuality] = (RenderConfigHelper.Quality)Array.IndexOf(RenderConfigHelper.Instance.InternalQualityNames, attribute.Value);
+				m_settingQuality[settingIndex] = (RenderConfigHelper.Quality)Array.IndexOf(RenderConfigHelper.Instance.InternalQualityNames, attribute.Value);
 			}
 		}
 

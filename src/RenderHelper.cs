@@ -234,11 +234,11 @@ internal class RenderHelper
 	private static bool CheckAntiAliasingSupport(MultiSampleType multiSampleType)
 	{
 		int adapter = Manager.Adapters.Default.Adapter;
-		int qualityLevels;
-		int conflictingUsages = 0;
-		// A level counts as supported only if the check succeeds and the out value is positive; a
-		// zero count is treated as unsupported.
-		if (Manager.CheckDeviceMultiSampleType(adapter, DeviceType.Hardware, Format.X8R8G8B8, false, multiSampleType, out qualityLevels, out conflictingUsages) && conflictingUsages > 0)
+		int result;
+		int qualityLevels = 0;
+		// A level counts as supported only if the check succeeds and the quality level count is
+		// positive; a zero count is treated as unsupported.
+		if (Manager.CheckDeviceMultiSampleType(adapter, DeviceType.Hardware, Format.X8R8G8B8, false, multiSampleType, out result, out qualityLevels) && qualityLevels > 0)
 		{
 			return true;
 		}

@@ -118,13 +118,13 @@ namespace Microsoft.DirectX.Direct3D
         }
 
         /// <summary>
-        /// Up to 4 samples are supported; result is the count of supported quality levels.
+        /// Up to 4 samples are supported, each with one quality level; result is 0 on success.
         /// </summary>
-        public static bool CheckDeviceMultiSampleType(int adapter, DeviceType deviceType, Format format, bool windowed, MultiSampleType multiSampleType, out int qualityLevels, out int result)
+        public static bool CheckDeviceMultiSampleType(int adapter, DeviceType deviceType, Format format, bool windowed, MultiSampleType multiSampleType, out int result, out int qualityLevels)
         {
             qualityLevels = (multiSampleType <= MultiSampleType.FourSamples) ? 1 : 0;
-            result = qualityLevels;
-            return result > 0;
+            result = 0;
+            return qualityLevels > 0;
         }
 
         private static AdapterList ms_adapters = new AdapterList();
