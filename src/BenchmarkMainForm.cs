@@ -808,7 +808,7 @@ namespace Benchmark
             NewProject();
         }
 
-        private void SaveProjectAsFileDialog_FileOk(object sender, CancelEventArgs e)
+        private void saveProjectAsFileDialog_FileOk(object sender, CancelEventArgs e)
         {
         }
 
@@ -1141,7 +1141,7 @@ namespace Benchmark
 
         }
 
-        private void tabPage1_Click(object sender, EventArgs e)
+        private void miscSettingsTabPage_Click(object sender, EventArgs e)
         {
 
         }
@@ -1181,7 +1181,7 @@ namespace Benchmark
  
         }
 
-        private void browseDemoPlaybackButton_Click(object sender, EventArgs e)
+        private void refreshDemoPlaybackButton_Click(object sender, EventArgs e)
         {
             RefreshDemos();
         }
@@ -1224,17 +1224,17 @@ namespace Benchmark
             }
         }
 
-        private void physicComboBox_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void physicComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             PerformanceSetting_SelectedIndexChanged(physicComboBox, PerformanceSetting.Setting.PHYSICS);
         }
 
-        private void RealTreesComboBox_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void RealTreesComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             PerformanceSetting_SelectedIndexChanged(RealTreesComboBox, PerformanceSetting.Setting.REALTREES);
         }
 
-        private void fireComboBox_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void fireComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             PerformanceSetting_SelectedIndexChanged(fireComboBox, PerformanceSetting.Setting.FIRE);
         }
@@ -1301,7 +1301,7 @@ namespace Benchmark
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.saveProjectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveProjectAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.saveAllToolStripMenuItem = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1330,7 +1330,7 @@ namespace Benchmark
             this.demoNameLabel = new System.Windows.Forms.Label();
             this.fixedFramerateCheckBox = new System.Windows.Forms.CheckBox();
             this.demoComboBox = new System.Windows.Forms.ComboBox();
-            this.TODO = new System.Windows.Forms.TabPage();
+            this.gameSettingsTabPage = new System.Windows.Forms.TabPage();
             this.loadGamerProfileButton = new System.Windows.Forms.Button();
             this.performanceGroupBox = new System.Windows.Forms.GroupBox();
             this.RealTreesComboBox = new System.Windows.Forms.ComboBox();
@@ -1391,7 +1391,7 @@ namespace Benchmark
             this.runGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.runLoopsNumericUpDown)).BeginInit();
             this.demoGroupBox.SuspendLayout();
-            this.TODO.SuspendLayout();
+            this.gameSettingsTabPage.SuspendLayout();
             this.performanceGroupBox.SuspendLayout();
             this.displayGroupBox.SuspendLayout();
             this.panel1.SuspendLayout();
@@ -1463,7 +1463,7 @@ namespace Benchmark
             this.toolStripSeparator2,
             this.saveProjectToolStripMenuItem,
             this.saveProjectAsToolStripMenuItem,
-            this.saveAllToolStripMenuItem,
+            this.toolStripSeparator1,
             this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
@@ -1505,10 +1505,10 @@ namespace Benchmark
             this.saveProjectAsToolStripMenuItem.Text = "Save Project As...";
             this.saveProjectAsToolStripMenuItem.Click += new System.EventHandler(this.saveProjectAsToolStripMenuItem_Click);
             // 
-            // saveAllToolStripMenuItem
+            // toolStripSeparator1
             // 
-            this.saveAllToolStripMenuItem.Name = "saveAllToolStripMenuItem";
-            this.saveAllToolStripMenuItem.Size = new System.Drawing.Size(197, 6);
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(197, 6);
             // 
             // exitToolStripMenuItem
             // 
@@ -1617,7 +1617,7 @@ namespace Benchmark
             // 
             // saveProjectAsFileDialog
             // 
-            this.saveProjectAsFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.SaveProjectAsFileDialog_FileOk);
+            this.saveProjectAsFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.saveProjectAsFileDialog_FileOk);
             // 
             // runSettingsGroupBox
             // 
@@ -1632,7 +1632,7 @@ namespace Benchmark
             // runSettingsTabControl
             // 
             this.runSettingsTabControl.Controls.Add(this.generalSettingsTabPage);
-            this.runSettingsTabControl.Controls.Add(this.TODO);
+            this.runSettingsTabControl.Controls.Add(this.gameSettingsTabPage);
             this.runSettingsTabControl.Controls.Add(this.miscSettingsTabPage);
             this.runSettingsTabControl.Location = new System.Drawing.Point(6, 19);
             this.runSettingsTabControl.Name = "runSettingsTabControl";
@@ -1770,7 +1770,7 @@ namespace Benchmark
             this.refreshDemoPlaybackButton.TabIndex = 1;
             this.refreshDemoPlaybackButton.Text = "Refresh";
             this.refreshDemoPlaybackButton.UseVisualStyleBackColor = true;
-            this.refreshDemoPlaybackButton.Click += new System.EventHandler(this.browseDemoPlaybackButton_Click);
+            this.refreshDemoPlaybackButton.Click += new System.EventHandler(this.refreshDemoPlaybackButton_Click);
             // 
             // demoNameLabel
             // 
@@ -1802,20 +1802,20 @@ namespace Benchmark
             this.demoComboBox.TabIndex = 0;
             this.demoComboBox.SelectedIndexChanged += new System.EventHandler(this.demoComboBox_SelectedIndexChanged);
             // 
-            // TODO
+            // gameSettingsTabPage
             // 
-            this.TODO.AutoScroll = true;
-            this.TODO.Controls.Add(this.loadGamerProfileButton);
-            this.TODO.Controls.Add(this.performanceGroupBox);
-            this.TODO.Controls.Add(this.displayGroupBox);
-            this.TODO.Controls.Add(this.renderQualityGroupBox);
-            this.TODO.Location = new System.Drawing.Point(4, 22);
-            this.TODO.Name = "TODO";
-            this.TODO.Padding = new System.Windows.Forms.Padding(3);
-            this.TODO.Size = new System.Drawing.Size(463, 370);
-            this.TODO.TabIndex = 1;
-            this.TODO.Text = "Game Settings";
-            this.TODO.UseVisualStyleBackColor = true;
+            this.gameSettingsTabPage.AutoScroll = true;
+            this.gameSettingsTabPage.Controls.Add(this.loadGamerProfileButton);
+            this.gameSettingsTabPage.Controls.Add(this.performanceGroupBox);
+            this.gameSettingsTabPage.Controls.Add(this.displayGroupBox);
+            this.gameSettingsTabPage.Controls.Add(this.renderQualityGroupBox);
+            this.gameSettingsTabPage.Location = new System.Drawing.Point(4, 22);
+            this.gameSettingsTabPage.Name = "gameSettingsTabPage";
+            this.gameSettingsTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.gameSettingsTabPage.Size = new System.Drawing.Size(463, 370);
+            this.gameSettingsTabPage.TabIndex = 1;
+            this.gameSettingsTabPage.Text = "Game Settings";
+            this.gameSettingsTabPage.UseVisualStyleBackColor = true;
             // 
             // loadGamerProfileButton
             // 
@@ -1850,7 +1850,7 @@ namespace Benchmark
             this.RealTreesComboBox.Name = "RealTreesComboBox";
             this.RealTreesComboBox.Size = new System.Drawing.Size(121, 21);
             this.RealTreesComboBox.TabIndex = 2;
-            this.RealTreesComboBox.SelectedIndexChanged += new System.EventHandler(this.RealTreesComboBox_SelectedIndexChanged_1);
+            this.RealTreesComboBox.SelectedIndexChanged += new System.EventHandler(this.RealTreesComboBox_SelectedIndexChanged);
             // 
             // physicComboBox
             // 
@@ -1860,7 +1860,7 @@ namespace Benchmark
             this.physicComboBox.Name = "physicComboBox";
             this.physicComboBox.Size = new System.Drawing.Size(121, 21);
             this.physicComboBox.TabIndex = 1;
-            this.physicComboBox.SelectedIndexChanged += new System.EventHandler(this.physicComboBox_SelectedIndexChanged_1);
+            this.physicComboBox.SelectedIndexChanged += new System.EventHandler(this.physicComboBox_SelectedIndexChanged);
             // 
             // fireComboBox
             // 
@@ -1870,7 +1870,7 @@ namespace Benchmark
             this.fireComboBox.Name = "fireComboBox";
             this.fireComboBox.Size = new System.Drawing.Size(121, 21);
             this.fireComboBox.TabIndex = 0;
-            this.fireComboBox.SelectedIndexChanged += new System.EventHandler(this.fireComboBox_SelectedIndexChanged_1);
+            this.fireComboBox.SelectedIndexChanged += new System.EventHandler(this.fireComboBox_SelectedIndexChanged);
             // 
             // realTreeLabel
             // 
@@ -2255,7 +2255,7 @@ namespace Benchmark
             this.miscSettingsTabPage.TabIndex = 2;
             this.miscSettingsTabPage.Text = "Misc.";
             this.miscSettingsTabPage.UseVisualStyleBackColor = true;
-            this.miscSettingsTabPage.Click += new System.EventHandler(this.tabPage1_Click);
+            this.miscSettingsTabPage.Click += new System.EventHandler(this.miscSettingsTabPage_Click);
             // 
             // commandLineGroupBox
             // 
@@ -2381,7 +2381,7 @@ namespace Benchmark
             ((System.ComponentModel.ISupportInitialize)(this.runLoopsNumericUpDown)).EndInit();
             this.demoGroupBox.ResumeLayout(false);
             this.demoGroupBox.PerformLayout();
-            this.TODO.ResumeLayout(false);
+            this.gameSettingsTabPage.ResumeLayout(false);
             this.performanceGroupBox.ResumeLayout(false);
             this.performanceGroupBox.PerformLayout();
             this.displayGroupBox.ResumeLayout(false);
@@ -2417,7 +2417,7 @@ namespace Benchmark
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveProjectToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveProjectAsToolStripMenuItem;
-        private System.Windows.Forms.ToolStripSeparator saveAllToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.Button addRunButton;
         private System.Windows.Forms.SaveFileDialog saveProjectAsFileDialog;
@@ -2425,7 +2425,7 @@ namespace Benchmark
         private System.Windows.Forms.GroupBox runSettingsGroupBox;
         private System.Windows.Forms.TabControl runSettingsTabControl;
         private System.Windows.Forms.TabPage generalSettingsTabPage;
-        private System.Windows.Forms.TabPage TODO;
+        private System.Windows.Forms.TabPage gameSettingsTabPage;
         private System.Windows.Forms.Label runNameLabel;
         private System.Windows.Forms.TextBox runNameTextBox;
         private System.Windows.Forms.TextBox runDescriptionTextBox;
