@@ -106,7 +106,7 @@ namespace Benchmark
             // Reads entries 0 to 4 of AntiAliasingInfos and lists only the supported ones. A run's
             // AntialiasingIndex is therefore a position in this filtered list, not an
             // AntiAliasingInfos index. If entry 1 is unsupported, entry 2 shows at position 1.
-            for (int i = 0; i < 5; ++i)
+            for (int i = 0; i < (int)RenderHelper.AntiAliasingType.MAX; ++i)
             {
                 if (RenderHelper.AntiAliasingInfos[i].m_supported)
                 {
@@ -342,13 +342,9 @@ namespace Benchmark
                     d3d9RadioButton.Checked = true;
                     d3d10RadioButton.Checked = false;
                 }
-                // Fire, physics and real trees are read from positions 0, 1 and 2.
-                // PerformanceSetting_SelectedIndexChanged writes by
-                // (int)PerformanceSetting.Setting, so FIRE, PHYSICS and REALTREES must have those
-                // values.
-                fireComboBox.SelectedItem = RenderConfigHelper.Instance.QualityNames[(int)benchRun.m_performanceConfig[0]];
-                physicComboBox.SelectedItem = RenderConfigHelper.Instance.QualityNames[(int)benchRun.m_performanceConfig[1]];
-                RealTreesComboBox.SelectedItem = RenderConfigHelper.Instance.QualityNames[(int)benchRun.m_performanceConfig[2]];
+                fireComboBox.SelectedItem = RenderConfigHelper.Instance.QualityNames[(int)benchRun.m_performanceConfig[(int)PerformanceSetting.Setting.FIRE]];
+                physicComboBox.SelectedItem = RenderConfigHelper.Instance.QualityNames[(int)benchRun.m_performanceConfig[(int)PerformanceSetting.Setting.PHYSICS]];
+                RealTreesComboBox.SelectedItem = RenderConfigHelper.Instance.QualityNames[(int)benchRun.m_performanceConfig[(int)PerformanceSetting.Setting.REALTREES]];
             }
 
             UpdateRenderQualityConfig();

@@ -281,7 +281,7 @@ namespace Benchmark
             string cmdLine = @"-cmdfile " + "\"" + relativePath + "\"";
 
             m_gameProcess = new Process();
-            m_gameProcess.StartInfo.FileName = "farcry2.exe";
+            m_gameProcess.StartInfo.FileName = Bindings.gameExe;
             m_gameProcess.StartInfo.Arguments = cmdLine;
 
             // Taken before the process starts, so any CSV written by this run has a later write
@@ -485,9 +485,8 @@ namespace Benchmark
 
             string aa = renderSettingsNode.GetAttribute(@"aa");
             m_antialiasingIndex = 0;
-            // Only the first five anti-aliasing entries are checked. A name that is unsupported or
-            // unknown falls back to index 0.
-            for (int index = 0; index < 5; index++)
+            // A name that is unsupported or unknown falls back to index 0.
+            for (int index = 0; index < (int)RenderHelper.AntiAliasingType.MAX; index++)
             {
                 if (aa == RenderHelper.AntiAliasingInfos[index].m_name && RenderHelper.AntiAliasingInfos[index].m_supported == true)
                 {
@@ -853,14 +852,14 @@ namespace Benchmark
             string xAxisLabel;
             if (m_fixedFramerate)
             {
-                xAxisLabel = @"Frame";
+                xAxisLabel = SVGGraph.ms_framerateSVGXFrameLabel;
             }
             else
             {
-                xAxisLabel = @"Time (s)";
+                xAxisLabel = SVGGraph.ms_framerateSVGXTimeLabel;
             }
             graph.XAxis.Label = xAxisLabel;
-            graph.YAxis.Label = @"Frames per Second";
+            graph.YAxis.Label = SVGGraph.ms_framerateSVGYLabel;
 
             SVGGraphTrace trace = new SVGGraphTrace();
             trace.Color = @"#000000";
@@ -1201,7 +1200,7 @@ namespace Benchmark
                 // The profile stores only the sample count, so "x" is appended before matching
                 // against the anti-aliasing names.
                 multisamplemode += "x";
-                for (int index = 0; index < 5; index++)
+                for (int index = 0; index < (int)RenderHelper.AntiAliasingType.MAX; index++)
                 {
                     if (multisamplemode == RenderHelper.AntiAliasingInfos[index].m_name && RenderHelper.AntiAliasingInfos[index].m_supported == true)
                     {
