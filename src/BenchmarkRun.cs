@@ -544,7 +544,7 @@ namespace Benchmark
                 // A loop's average is its entry count divided by its last timestamp. For example,
                 // 600 entries ending at 20 s gives 30 fps. The run average is the plain mean of
                 // these per-loop values, so loops are not weighted by length.
-                runAverageFPS += (float)entries[loopIndex].Count / (float)entries[loopIndex][entries[loopIndex].Count - 1].m_timeInSeconds;
+                runAverageFPS += (float)entries[loopIndex].Count / entries[loopIndex][entries[loopIndex].Count - 1].m_timeInSeconds;
             }
             runAverageFPS /= (float)entries.Count;
 
@@ -606,7 +606,7 @@ namespace Benchmark
                     minLoopTime = loopTime;
                 }
 
-                runAverageFPS += (float)entries[loopIndex].Count / (float)loopTime;
+                runAverageFPS += (float)entries[loopIndex].Count / loopTime;
             }
             runAverageFPS /= (float)entries.Count;
 
@@ -779,7 +779,7 @@ namespace Benchmark
 
             // Uses the same count-over-last-time average as the average traces. An empty list
             // throws here because there is no last entry.
-            averageFPS = (float)csvEntryList.Count / (float)csvEntryList[csvEntryList.Count - 1].m_timeInSeconds;
+            averageFPS = (float)csvEntryList.Count / csvEntryList[csvEntryList.Count - 1].m_timeInSeconds;
         }
 
         #region Command Line

@@ -65,7 +65,7 @@ public class RenderConfig
 	/// <param name="quality">the configuration quality</param>
 	public void SetCurrentConfig(RenderConfigHelper.Quality quality)
 	{
-		m_configQuality = (RenderConfigHelper.Quality)quality;
+		m_configQuality = quality;
 		// CUSTOM keeps the current per-setting values; any other preset overwrites them from the
 		// default config XML.
 		if (quality != RenderConfigHelper.Quality.CUSTOM)
