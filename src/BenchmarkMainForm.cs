@@ -130,10 +130,10 @@ namespace Benchmark
 
             // PERFORMANCE
             List<string> performanceQualityNames = new List<string>();
-            // Only QualityNames entries 1 to 4 are offered for the performance options. Selections
-            // map back through Array.IndexOf on the full QualityNames array, so the stored value
-            // is the name's full-array position, not its place in this four-item list.
-            for (int i = 1; i <= 4; i++)
+            // Only QualityNames entries LOW to VERYHIGH are offered for the performance options.
+            // Selections map back through Array.IndexOf on the full QualityNames array, so the
+            // stored value is the name's full-array position, not its place in this four-item list.
+            for (int i = (int)RenderConfigHelper.Quality.LOW; i <= (int)RenderConfigHelper.Quality.VERYHIGH; i++)
             {
                 performanceQualityNames.Add(RenderConfigHelper.Instance.QualityNames[i]);
             }

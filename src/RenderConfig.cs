@@ -239,9 +239,9 @@ public class RenderConfig
 		{
 			string qualityIssuedFromFCSave = xmlRenderProfile.GetAttribute("Quality");
 			int qualityValue = -1;
-			// Starts at 1, so OFF is never taken from the profile; names match with or without the
+			// Starts at LOW, so OFF is never taken from the profile; names match with or without the
 			// platform suffix, and a later match wins.
-			for(int i = 1; i <= (int)RenderConfigHelper.Quality.CUSTOM; i++)
+			for(int i = (int)RenderConfigHelper.Quality.LOW; i <= (int)RenderConfigHelper.Quality.CUSTOM; i++)
 			{
 				if((qualityIssuedFromFCSave == RenderConfigHelper.Instance.SupportedConfigNodeName[i]) || 
 					(qualityIssuedFromFCSave == (RenderConfigHelper.Instance.SupportedConfigNodeName[i] + m_platformId))
